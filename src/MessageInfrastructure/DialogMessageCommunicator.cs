@@ -1,0 +1,12 @@
+using GalaSoft.MvvmLight.Messaging;
+using FillBlank.Model;
+
+namespace FillBlank.MessageInfrastructure
+{ public class DialogMessageCommunicator
+    {
+        /// <summary>
+        /// Passes the shared data service to a dialog through the messenger.
+        /// </summary>
+        public IDataService Srp { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using FillBlank.Model;
+using FillBlank.ViewModel;
+
+namespace FillBlank.MessageInfrastructure
+{
+    public class DiplomMessageCommunicator
+    {
+        /// <summary>
+        /// Carries the diploma being sent between view models through the messenger.
+        /// </summary>
+        public Diplom Dpl { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using FillBlank.Model;
+using FillBlank.View;
+using FillBlank.ViewModel;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using GalaSoft.MvvmLight.Messaging;
+using FillBlank.MessageInfrastructure;
+
+namespace FillBlank.ViewModel
+{
+    /// <summary>
+    /// Explicit values are fixed; values stored as numbers depend on them, so do not renumber.
+    /// </summary>
+    public enum MarkType
+    {
+       отлично = 6, 
+       хорошо = 5, 
+       удовлетворительно = 4, 
+       зачтено = 3,
+       x = 2,
+    }
+
+
+
+}
