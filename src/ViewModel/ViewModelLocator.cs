@@ -1,6 +1,6 @@
 using FillBlank.Model;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace FillBlank.ViewModel
 {
