@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Data.Entity.Validation;
 using System.Data.SQLite;
 using System.Linq;
@@ -15,14 +17,21 @@ namespace FillBlank.Tests
     /// </summary>
     public class DiplomTests
     {
-        private static long Count(string table, int diplomId)
+        /// <summary>
+        /// How many of these rows the file still holds, orphans included.
+        /// </summary>
+        private static long Stored(string table, IEnumerable<int> ids)
         {
             using (SQLiteConnection connection = new SQLiteConnection("Data Source=FillBlank.Tests.db"))
             {
                 connection.Open();
-                SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM " + table + " WHERE Diplom_Id = @id", connection);
-                command.Parameters.AddWithValue("@id", diplomId);
-                return (long)command.ExecuteScalar();
+                SQLiteCommand command = new SQLiteCommand("SELECT COUNT(*) FROM " + table + " WHERE Id = @id", connection);
+                SQLiteParameter parameter = command.Parameters.Add("@id", DbType.Int32);
+                return ids.Sum(id =>
+                {
+                    parameter.Value = id;
+                    return (long)command.ExecuteScalar();
+                });
             }
         }
 
@@ -58,10 +67,12 @@ namespace FillBlank.Tests
             Assert.Equal(3, dpl.Grades.Count);
             Assert.Contains(dpl.Courses, c => c.MarkId == (int)MarkType.отлично);
 
+            int[] grades = dpl.Grades.Select(g => g.Id).ToArray();
+            int[] courses = dpl.Courses.Select(c => c.Id).ToArray();
             service.DeleteDiplom(dpl);
             Assert.DoesNotContain(new DataService().GetDiploms(), d => d.Id == id);
-            Assert.Equal(0, Count("Grades", id));
-            Assert.Equal(0, Count("Courses", id));
+            Assert.Equal(0, Stored("Grades", grades));
+            Assert.Equal(0, Stored("Courses", courses));
         }
 
         [Fact]
@@ -70,10 +81,12 @@ namespace FillBlank.Tests
             DataService service = new DataService();
             Diplom dpl = NewDiplom();
             int id = service.CreateDiplom(dpl);
+            int[] grades = dpl.Grades.Select(g => g.Id).ToArray();
+            int[] courses = dpl.Courses.Select(c => c.Id).ToArray();
             service.DeleteGrade(dpl.Grades.First());
             service.DeleteCourse(dpl.Courses.First());
-            Assert.Equal(1, Count("Grades", id));
-            Assert.Equal(1, Count("Courses", id));
+            Assert.Equal(1, Stored("Grades", grades));
+            Assert.Equal(1, Stored("Courses", courses));
 
             dpl = new DataService().GetDiploms().Single(d => d.Id == id);
             Assert.Equal("36", dpl.Grades.Single().NbHours);
