@@ -4,9 +4,12 @@ using System.Collections.ObjectModel;
 using System.Data.Entity.Validation;
 using System.Linq;
 using System.Windows;
+using FillBlank.MessageInfrastructure;
 using FillBlank.Model;
+using FillBlank.View;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace FillBlank.ViewModel
 {
@@ -34,6 +37,10 @@ namespace FillBlank.ViewModel
             DeleteCommand = new RelayCommand(DeleteDiplom, () => SelectedDiplom != null);
             DeleteGradeCommand = new RelayCommand(DeleteGrade, () => SelectedGrade != null);
             DeleteCourseCommand = new RelayCommand(DeleteCourse, () => SelectedCourse != null);
+            GradeNamesCommand = new RelayCommand(() => ShowNamesDialog(new GradeNamesWindow()));
+            CourseNamesCommand = new RelayCommand(() => ShowNamesDialog(new CourseNamesWindow()));
+            Messenger.Default.Register<ChangeGradeNameMessageCommunicator>(this, m => GradeNames = dataService.GetGradeNames());
+            Messenger.Default.Register<ChangeCourseNameMessageCommunicator>(this, m => CourseNames = dataService.GetCourseNames());
         }
 
         public ObservableCollection<Diplom> Diploms { get; private set; }
@@ -64,6 +71,8 @@ namespace FillBlank.ViewModel
         public RelayCommand DeleteCommand { get; private set; }
         public RelayCommand DeleteGradeCommand { get; private set; }
         public RelayCommand DeleteCourseCommand { get; private set; }
+        public RelayCommand GradeNamesCommand { get; private set; }
+        public RelayCommand CourseNamesCommand { get; private set; }
 
         /// <summary>
         /// Runs a save; when Entity Framework refuses it, shows why and returns false.
@@ -81,6 +90,16 @@ namespace FillBlank.ViewModel
                     .SelectMany(e => e.ValidationErrors).Select(e => e.ErrorMessage)), "Данные не сохранены");
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The dialog's view model, created by its window, takes the shared data service from the
+        /// message.
+        /// </summary>
+        private void ShowNamesDialog(Window window)
+        {
+            Messenger.Default.Send(new DialogMessageCommunicator { Srp = dataService });
+            window.ShowDialog();
         }
 
         private void NewDiplom()
