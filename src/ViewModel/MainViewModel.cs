@@ -39,6 +39,7 @@ namespace FillBlank.ViewModel
             DeleteCourseCommand = new RelayCommand(DeleteCourse, () => SelectedCourse != null);
             GradeNamesCommand = new RelayCommand(() => ShowNamesDialog(new GradeNamesWindow()));
             CourseNamesCommand = new RelayCommand(() => ShowNamesDialog(new CourseNamesWindow()));
+            SettingsCommand = new RelayCommand(() => new SettingsWindow().ShowDialog());
             Messenger.Default.Register<ChangeGradeNameMessageCommunicator>(this, m => GradeNames = dataService.GetGradeNames());
             Messenger.Default.Register<ChangeCourseNameMessageCommunicator>(this, m => CourseNames = dataService.GetCourseNames());
         }
@@ -73,6 +74,7 @@ namespace FillBlank.ViewModel
         public RelayCommand DeleteCourseCommand { get; private set; }
         public RelayCommand GradeNamesCommand { get; private set; }
         public RelayCommand CourseNamesCommand { get; private set; }
+        public RelayCommand SettingsCommand { get; private set; }
 
         /// <summary>
         /// Runs a save; when Entity Framework refuses it, shows why and returns false.
