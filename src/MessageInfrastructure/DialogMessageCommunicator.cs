@@ -7,6 +7,6 @@ namespace FillBlank.MessageInfrastructure
         /// <summary>
         /// Passes the shared data service to a dialog through the messenger.
         /// </summary>
-        public IDataService Srp { get; set; }
+        public IDataService DataService { get; set; }
     }
 }

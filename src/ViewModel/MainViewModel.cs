@@ -100,7 +100,7 @@ namespace FillBlank.ViewModel
         /// </summary>
         private void ShowNamesDialog(Window window)
         {
-            Messenger.Default.Send(new DialogMessageCommunicator { Srp = dataService });
+            Messenger.Default.Send(new DialogMessageCommunicator { DataService = dataService });
             window.ShowDialog();
         }
 

@@ -21,7 +21,7 @@ namespace FillBlank.ViewModel
             // Cleanup, called when the window closes, unregisters it.
             Messenger.Default.Register<DialogMessageCommunicator>(this, m =>
             {
-                DataService = m.Srp;
+                DataService = m.DataService;
                 Names = Load();
             });
             AddCommand = new RelayCommand(AddName);
