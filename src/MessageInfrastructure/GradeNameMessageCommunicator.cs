@@ -7,6 +7,6 @@ namespace FillBlank.MessageInfrastructure
         /// <summary>
         /// Carries the subject name being sent between view models through the messenger.
         /// </summary>
-        public GradeName Spl { get; set; }
+        public GradeName Name { get; set; }
     }
 }

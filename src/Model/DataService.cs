@@ -22,13 +22,13 @@ namespace FillBlank.Model
 
         public ObservableCollection<Diplom> GetDiploms()
         {
-            ObservableCollection<Diplom> sp = new ObservableCollection<Diplom>();
+            ObservableCollection<Diplom> list = new ObservableCollection<Diplom>();
             // Enumerating the DbSet runs a query each time; the result is a fresh collection.
             foreach (var item in context.Diploms)
             {
-                sp.Add(item);
+                list.Add(item);
             }
-            return sp;
+            return list;
         }
 
         public int CreateDiplom(Diplom dpl)
@@ -60,25 +60,25 @@ namespace FillBlank.Model
 
         public ObservableCollection<GradeName> GetGradeNames()
         {
-            ObservableCollection<GradeName> sp = new ObservableCollection<GradeName>();
+            ObservableCollection<GradeName> list = new ObservableCollection<GradeName>();
             foreach (var item in context.GradeNames)
             {
-                sp.Add(item);
+                list.Add(item);
             }
-            return sp;
+            return list;
         }
 
-        public int CreateGradeName(GradeName spl)
+        public int CreateGradeName(GradeName name)
         {
-            context.GradeNames.Add(spl);
+            context.GradeNames.Add(name);
             context.SaveChanges();
-            return spl.Id;
+            return name.Id;
         }
 
-        public int UpdateGradeName(GradeName spl)
+        public int UpdateGradeName(GradeName name)
         {
             context.SaveChanges();
-            return spl.Id;
+            return name.Id;
         }
 
         public int DeleteGrade(Grade grd)
@@ -95,40 +95,40 @@ namespace FillBlank.Model
             return 0;
         }
 
-        public int DeleteGradeName(GradeName spl)
+        public int DeleteGradeName(GradeName name)
         {
-            context.GradeNames.Remove(spl);
+            context.GradeNames.Remove(name);
             context.SaveChanges();
             return 0;
         }
 
         public ObservableCollection<CourseName> GetCourseNames()
         {
-            ObservableCollection<CourseName> sp = new ObservableCollection<CourseName>();
+            ObservableCollection<CourseName> list = new ObservableCollection<CourseName>();
             foreach (var item in context.CourseNames)
             {
-                sp.Add(item);
+                list.Add(item);
             }
-            return sp;
+            return list;
         }
 
-        public int CreateCourseName(CourseName spl)
+        public int CreateCourseName(CourseName name)
         {
-            context.CourseNames.Add(spl);
+            context.CourseNames.Add(name);
             context.SaveChanges();
-            return spl.Id;
+            return name.Id;
         }
 
-        public int UpdateCourseName(CourseName spl)
+        public int UpdateCourseName(CourseName name)
         {
             context.SaveChanges();
-            return spl.Id;
+            return name.Id;
         }
 
 
-        public int DeleteCourseName(CourseName spl)
+        public int DeleteCourseName(CourseName name)
         {
-            context.CourseNames.Remove(spl);
+            context.CourseNames.Remove(name);
             context.SaveChanges();
             return 0;
         }

@@ -12,18 +12,18 @@ namespace FillBlank.Model
         int UpdateDiplom(Diplom dpl);
         int DeleteDiplom(Diplom dpl);
         ObservableCollection<GradeName> GetGradeNames();
-        int CreateGradeName(GradeName spl);
-        int UpdateGradeName(GradeName spl);
+        int CreateGradeName(GradeName name);
+        int UpdateGradeName(GradeName name);
         /// <summary>
         /// Rows that refer to this name by NameId are left untouched.
         /// </summary>
-        int DeleteGradeName(GradeName spl);
+        int DeleteGradeName(GradeName name);
         int DeleteGrade(Grade grd);
         int DeleteCourse(Course crs);
 
         ObservableCollection<CourseName> GetCourseNames();
-        int CreateCourseName(CourseName spl);
-        int UpdateCourseName(CourseName spl);
-        int DeleteCourseName(CourseName spl);
+        int CreateCourseName(CourseName name);
+        int UpdateCourseName(CourseName name);
+        int DeleteCourseName(CourseName name);
     }
 }
