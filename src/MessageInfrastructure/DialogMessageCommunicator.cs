@@ -1,4 +1,3 @@
-using GalaSoft.MvvmLight.Messaging;
 using FillBlank.Model;
 
 namespace FillBlank.MessageInfrastructure

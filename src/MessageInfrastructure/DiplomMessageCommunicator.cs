@@ -1,5 +1,4 @@
 using FillBlank.Model;
-using FillBlank.ViewModel;
 
 namespace FillBlank.MessageInfrastructure
 {

@@ -1,11 +1,3 @@
-using FillBlank.Model;
-using FillBlank.View;
-using FillBlank.ViewModel;
-using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.CommandWpf;
-using GalaSoft.MvvmLight.Messaging;
-using FillBlank.MessageInfrastructure;
-
 namespace FillBlank.ViewModel
 {
     /// <summary>
