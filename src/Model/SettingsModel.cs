@@ -1,6 +1,4 @@
-using System.Windows;
 using FillBlank.Properties;
-using System.ComponentModel.DataAnnotations;
 
 namespace FillBlank.Model
 {
